@@ -97,7 +97,7 @@ namespace Bagchal {
 
         /// <summary>
         /// Paint order matters: grid, lines and highlight first, then goats and lions drawn on top,
-        /// then labels and the end check.
+        /// then labels.
         /// </summary>
         private void panel1_Paint(object sender, PaintEventArgs e) {
             drawRectangle();
@@ -106,7 +106,6 @@ namespace Bagchal {
             drawGoats();
             drawLions();
             setLabel();
-            checkEndCondition();
         }
 
         private void drawLions() {
@@ -197,22 +196,22 @@ namespace Bagchal {
 
             }
             else {
-                // Placing a goat on an empty highlighted square still gives the lions a turn, even
-                // once no goats are left in hand.
+                // Placing a goat on an empty highlighted square gives the lions a turn, as long as a
+                // goat was left in hand.
                 if (!aml.checkAnimalPresence(val)) {
                     aml.resetRectangle();
                     if (Score.goatsInHand != 0) {
                         aml.setAnimalPresence(val, ANIMAL.GOAT);
                         Score.goatsInHand--;
+                        runLion();
                     }
-
-                    runLion();
                 }
             }
 
 
             prevValue = val;
             panel1.Refresh();
+            checkEndCondition();
         }
 
         /// <summary>
@@ -274,22 +273,21 @@ namespace Bagchal {
         }
 
         /// <summary>
-        /// Shuffles the four lions into random order. Next's upper bound is exclusive, so the third
-        /// draw always yields 0 and the last lion is whatever remains; this assumes exactly four
-        /// lions.
+        /// Shuffles the four lions into random order. Next's upper bound is exclusive, so each draw
+        /// takes the size of the remaining list; this assumes exactly four lions.
         /// </summary>
         private void getRandomLionList(List<int> randomLionList) {
             Random rnd = new Random();
             List<int> lionList = aml.getLionList();
-            int temp = rnd.Next(0, 3);
+            int temp = rnd.Next(0, 4);
+            randomLionList.Add(lionList[temp]);
+            lionList.Remove(lionList[temp]);
+
+            temp = rnd.Next(0, 3);
             randomLionList.Add(lionList[temp]);
             lionList.Remove(lionList[temp]);
 
             temp = rnd.Next(0, 2);
-            randomLionList.Add(lionList[temp]);
-            lionList.Remove(lionList[temp]);
-
-            temp = rnd.Next(0, 1);
             randomLionList.Add(lionList[temp]);
             lionList.Remove(lionList[temp]);
 
@@ -301,7 +299,8 @@ namespace Bagchal {
         }
 
         /// <summary>
-        /// Resets the static score and opens a fresh form, hiding this one rather than closing it.
+        /// Resets the static score and opens a fresh form, hiding this one rather than closing it;
+        /// closing the fresh form closes this one too, so the program ends with the window on screen.
         /// </summary>
         private void startNewGame() {
             Score.goatsEaten = 0;
@@ -309,6 +308,7 @@ namespace Bagchal {
             Score.goatsInHand = 20;
 
             Form1 f = new Form1();
+            f.FormClosed += (sender, e) => this.Close();
             f.Show();
             f.StartPosition = FormStartPosition.CenterScreen;
             this.Hide();

@@ -177,5 +177,58 @@ namespace Bagchal.Tests {
             Assert.NotSame(form, fresh);
             AssertFreshGame(fresh);
         }
+
+        [Fact]
+        public void EmptyHandPlacesNothingAndLionsWait() {
+            Score.goatsInHand = 0;
+            Click(form, 13, 13);
+            Assert.Empty(Board(form).getGoatList());
+            Assert.Equal(Corners, Board(form).getLionList());
+        }
+
+        [Fact]
+        public void EveryLionIsSometimesTriedFirst() {
+            HashSet<int> stepped = new HashSet<int>();
+            for (int game = 0; game < 40; game++) {
+                Score.goatsInHand = 20;
+                using (Form1 f = new Form1()) {
+                    Click(f, 13, 13);
+                    stepped.UnionWith(Corners.Except(Board(f).getLionList()));
+                }
+                // Random() is seeded from the clock, so each game waits for a new tick.
+                Thread.Sleep(20);
+            }
+            Assert.Equal(Corners, stepped.OrderBy(n => n));
+        }
+
+        [Fact]
+        public void FifthGoatEatenShowsLionWinsOnceAndOneNewGame() {
+            Score.goatsEaten = 4;
+            int boxes = EndingMove(() => Click(form, 7, 7));
+            Application.DoEvents();
+            Assert.Equal(1, boxes);
+            AssertFreshGame(FormsOnScreen().Single());
+            Assert.Equal(0, Score.goatsEaten);
+        }
+
+        [Fact]
+        public void ClosingTheNewGameWindowEndsTheProgram() {
+            int ticks = 0;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate {
+                ticks++;
+                if (ticks == 2)
+                    Handle(form, "button1_Click");
+                else if (ticks == 4)
+                    FormsOnScreen().Single().Close();
+                else if (ticks == 40)
+                    form.Close();
+            };
+            timer.Start();
+            Application.Run(form);
+            timer.Stop();
+            Assert.True(ticks < 40);
+        }
     }
 }
