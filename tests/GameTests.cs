@@ -45,13 +45,20 @@ namespace Bagchal.Tests {
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Board point n's pixel in panel1, as ../shared/JOBS.md gives it.
+        /// </summary>
+        static Point PointAt(int n) {
+            return new Point(100 + 50 * ((n - 1) % 5), 100 + 50 * ((n - 1) / 5));
+        }
+
         static void Click(Form1 f, params int[] points) {
             foreach (int n in points)
-                ClickAt(f, 100 + 50 * ((n - 1) % 5), 100 + 50 * ((n - 1) / 5));
+                ClickAt(f, PointAt(n).X, PointAt(n).Y);
         }
 
         static Color ScreenColor(Form1 f, int n) {
-            Point p = Field<Panel>(f, "panel1").PointToScreen(new Point(100 + 50 * ((n - 1) % 5) + 10, 100 + 50 * ((n - 1) / 5) + 10));
+            Point p = Field<Panel>(f, "panel1").PointToScreen(PointAt(n) + new Size(10, 10));
             using (Bitmap b = new Bitmap(1, 1)) {
                 using (Graphics g = Graphics.FromImage(b))
                     g.CopyFromScreen(p, Point.Empty, new Size(1, 1));
@@ -63,7 +70,7 @@ namespace Bagchal.Tests {
             return ((Bitmap)Field<ImageList>(f, "imageList1").Images[index]).GetPixel(8, 8);
         }
 
-        AnimalMapperList Board(Form1 f) {
+        static AnimalMapperList Board(Form1 f) {
             return Field<AnimalMapperList>(f, "aml");
         }
 
