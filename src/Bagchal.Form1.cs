@@ -118,6 +118,8 @@ namespace Bagchal {
                 Bitmap b = new Bitmap(image, new Size(40, 40));
                 // Offsets of 20 centre the 40x40 bitmap on the board point.
                 g.DrawImage(b, cpm.getPointFromValue(animalValue).X - 20, cpm.getPointFromValue(animalValue).Y - 20);
+                b.Dispose();
+                image.Dispose();
             }
         }
 
@@ -128,6 +130,8 @@ namespace Bagchal {
                 Image image = imageList1.Images[0];
                 Bitmap b = new Bitmap(image, new Size(40, 40));
                 g.DrawImage(b, cpm.getPointFromValue(animalValue).X - 20, cpm.getPointFromValue(animalValue).Y - 20);
+                b.Dispose();
+                image.Dispose();
             }
         }
 
@@ -136,7 +140,7 @@ namespace Bagchal {
 
             // Only a positive value is highlighted, so 0 or -1 mean no selection.
             if (val > 0)
-                g.DrawRectangle(new Pen(Brushes.Red), cpm.getPointFromValue(val).X - 20, cpm.getPointFromValue(val).Y - 20, 40, 40);
+                g.DrawRectangle(Pens.Red, cpm.getPointFromValue(val).X - 20, cpm.getPointFromValue(val).Y - 20, 40, 40);
         }
 
         private void drawLine() {

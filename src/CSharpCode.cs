@@ -752,14 +752,14 @@ namespace Bagchal
 
         public void draw(int x, int y)
         {
-            g.DrawRectangle(new Pen(Brushes.Black), x, y, 25*scale, 25*scale);
+            g.DrawRectangle(Pens.Black, x, y, 25*scale, 25*scale);
         }
 
         public void erase(int x, int y)
         {
             // Erasing redraws the same outline in white, so it only hides the square on a white
             // background.
-            g.DrawRectangle(new Pen(Brushes.White), x, y, 25*scale, 25*scale);
+            g.DrawRectangle(Pens.White, x, y, 25*scale, 25*scale);
         }
     }
 }

@@ -14,11 +14,11 @@ namespace Bagchal {
 
 
         public void draw(int x1, int y1, int x2, int y2) {
-            g.DrawLine(new Pen(Brushes.Black), x1, y1, x2, y2);
+            g.DrawLine(Pens.Black, x1, y1, x2, y2);
         }
 
         public void erase(int x1, int y1, int x2, int y2) {
-            g.DrawLine(new Pen(Brushes.White), x1, y1, x2, y2);
+            g.DrawLine(Pens.White, x1, y1, x2, y2);
         }
     }
 }
