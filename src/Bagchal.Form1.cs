@@ -224,7 +224,7 @@ namespace Bagchal {
         /// </summary>
         private void runLion() {
             LionMover lm = new LionMover();
-            lm.setAmimalMapplerList(aml);
+            lm.setAnimalMapperList(aml);
             lm.setPointListInitializer(pm);
 
             List<int> randomLionList = new List<int>();

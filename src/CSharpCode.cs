@@ -849,7 +849,7 @@ namespace Bagchal
 namespace Bagchal
 {
     /// <summary>
-    /// Picks a move for one lion. Call setPointListInitializer, setAmimalMapplerList and
+    /// Picks a move for one lion. Call setPointListInitializer, setAnimalMapperList and
     /// setLionValue before any move query.
     /// </summary>
     class LionMover
@@ -868,7 +868,7 @@ namespace Bagchal
             this.pli = pli;
         }
 
-        public void setAmimalMapplerList(AnimalMapperList aml)
+        public void setAnimalMapperList(AnimalMapperList aml)
         {
             this.aml = aml;
         }
