@@ -12,7 +12,7 @@ namespace Bagchal {
         Graphics g;
         CirclePointMapper cpm;
         AnimalMapperList aml;
-        PointListInitializer pm;
+        PointListInitializer pli;
         /// <summary>
         /// Board coordinates are written at base size and multiplied by this, so the 50..150 layout
         /// lands at 100..300 pixels.
@@ -33,7 +33,7 @@ namespace Bagchal {
             // initializeAnimal runs.
             aml.DicList = cpm.DicMapper;
             aml.initializeAnimal();
-            pm = new PointListInitializer();
+            pli = new PointListInitializer();
             panel1.BackColor = Color.White;
             initializePoint();
         }
@@ -179,7 +179,7 @@ namespace Bagchal {
                     bool checkRectPrevPresence = aml.isRectanglePresent(prevValue);
                     // A goat moves only when the previous square was selected and occupied, the
                     // target is empty and a path joins the two.
-                    if (checklionPrevPresence && !checklionNextPresence && checkRectPrevPresence != false && pm.checkPath(prevValue, val)) {
+                    if (checklionPrevPresence && !checklionNextPresence && checkRectPrevPresence != false && pli.checkPath(prevValue, val)) {
                         ANIMAL morA = aml.getAnimalPresent(prevValue);
                         if (morA == ANIMAL.GOAT) {
                             aml.deleteAnimalPresence(prevValue, morA);
@@ -225,7 +225,7 @@ namespace Bagchal {
         private void runLion() {
             LionMover lm = new LionMover();
             lm.setAnimalMapperList(aml);
-            lm.setPointListInitializer(pm);
+            lm.setPointListInitializer(pli);
 
             List<int> randomLionList = new List<int>();
             getRandomLionList(randomLionList);

@@ -147,7 +147,7 @@ namespace Bagchal.Tests {
             List<int> lions = Board(form).getLionList();
             int from = Corners.Except(lions).Single();
             int to = lions.Except(Corners).Single();
-            Assert.True(Field<PointListInitializer>(form, "pm").checkPath(from, to));
+            Assert.True(Field<PointListInitializer>(form, "pli").checkPath(from, to));
         }
 
         [Fact]
