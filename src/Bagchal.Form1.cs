@@ -174,15 +174,15 @@ namespace Bagchal {
 
             if (!aml.isRectanglePresent(val)) {
                 if (prevValue > 0) {
-                    bool checklionPrevPresence = aml.checkAnimalPresence(prevValue);
-                    bool checklionNextPresence = aml.checkAnimalPresence(val);
+                    bool checkPrevPresence = aml.checkAnimalPresence(prevValue);
+                    bool checkNextPresence = aml.checkAnimalPresence(val);
                     bool checkRectPrevPresence = aml.isRectanglePresent(prevValue);
                     // A goat moves only when the previous square was selected and occupied, the
                     // target is empty and a path joins the two.
-                    if (checklionPrevPresence && !checklionNextPresence && checkRectPrevPresence != false && pli.checkPath(prevValue, val)) {
-                        ANIMAL morA = aml.getAnimalPresent(prevValue);
-                        if (morA == ANIMAL.GOAT) {
-                            aml.deleteAnimalPresence(prevValue, morA);
+                    if (checkPrevPresence && !checkNextPresence && checkRectPrevPresence != false && pli.checkPath(prevValue, val)) {
+                        ANIMAL prevAnimal = aml.getAnimalPresent(prevValue);
+                        if (prevAnimal == ANIMAL.GOAT) {
+                            aml.deleteAnimalPresence(prevValue, prevAnimal);
                             aml.setAnimalPresence(val, ANIMAL.GOAT);
                             aml.resetRectangle();
                             runLion();
